@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's radar.
+/// </summary>
+public class Radar : MonoBehaviour
+{
+}

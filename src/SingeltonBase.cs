@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// One instance of T: the one in the scene, else one made on a new object.
+/// </summary>
+public class SingeltonBase<T> : MonoBehaviour where T : MonoBehaviour
+{
+    private static T instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = FindObjectOfType<T>();
+                if (instance == null)
+                    instance = new GameObject(typeof(T).Name).AddComponent<T>();
+            }
+            return instance;
+        }
+    }
+}

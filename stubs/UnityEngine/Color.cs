@@ -1,0 +1,31 @@
+// Stand-in for Unity's Color: an RGBA colour.
+namespace UnityEngine
+{
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+
+        public static Color white
+        {
+            get { return new Color(1, 1, 1, 1); }
+        }
+
+        public static Color yellow
+        {
+            get { return new Color(1, 0.92f, 0.016f, 1); }
+        }
+
+        public static Color red
+        {
+            get { return new Color(1, 0, 0, 1); }
+        }
+    }
+}
