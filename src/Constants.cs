@@ -165,8 +165,8 @@ public class Constants
 	private static HudScript hud;
 	
 	/// <summary>
-	/// Clears the per-level counters, cash, coin and bonuses. Only the four kill counters listed
-	/// here are zeroed; tank and the other counters keep their values.
+	/// Clears the per-level counters, cash, coin and bonuses. Only the five kill counters listed
+	/// here are zeroed; the other counters keep their values.
 	/// </summary>
 	public static void reset()
 	{
@@ -176,6 +176,7 @@ public class Constants
 		kill_count_copter = zero;
 		kill_count_rocket = zero;
 		kill_count_soldier = zero;
+		kill_count_tank = zero;
 		LMC.g_enemiesEscaped = 0;
 		LMC.totalEnemyUnitsInScene = 0;
 		LMC.gameplayOver = false;
@@ -389,7 +390,7 @@ public class Constants
 			{
 				from += speed * Time.deltaTime;
 				yield return null;
-				txt.text = from.ToString();
+				txt.text = ((int)from).ToString();
 			}
 		}
 		else

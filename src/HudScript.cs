@@ -146,6 +146,7 @@ public class HudScript : MonoBehaviour
     void updatePowerCapacity()
     {
         currentPower = PreferenceManager.getPlayePower();
+        setPowerValues();
         updatePowerBar();
     }
 
@@ -315,6 +316,7 @@ public class HudScript : MonoBehaviour
 
     void updatePowerBar()
     {
+        PowerBar.transform.localScale = new Vector3(currentPower / 100, 1, 1);
     }
 
     /// <summary>
@@ -343,7 +345,7 @@ public class HudScript : MonoBehaviour
         {
             pAirstrikePower = 99;
         }
-        else if (PreferenceManager.getAirStrikeLevel() > 12)
+        else if (PreferenceManager.getAirStrikeLevel() > 6)
         {
             pAirstrikePower = 66;
         }
@@ -357,7 +359,7 @@ public class HudScript : MonoBehaviour
         {
             pInvulPower = 99;
         }
-        else if (PreferenceManager.getInvisiabilityLevel() > 12)
+        else if (PreferenceManager.getInvisiabilityLevel() > 6)
         {
             pInvulPower = 66;
         }
@@ -370,7 +372,7 @@ public class HudScript : MonoBehaviour
         {
             pMinesPower = 99;
         }
-        else if (PreferenceManager.getMinesLevel() > 12)
+        else if (PreferenceManager.getMinesLevel() > 6)
         {
             pMinesPower = 66;
         }
@@ -439,6 +441,8 @@ public class HudScript : MonoBehaviour
 
     public void ShowDistanceShot()
     {
+        distaceShot.SetActive(true);
+        LeanTween.scale(distaceShot, new Vector2(1.2f, 1.2f), 0.5f).setOnComplete(onDistanceTextShowComplete);
     }
 
     public void ShowHeadShot()

@@ -70,6 +70,7 @@ public class PlayerScript : MonoBehaviour
     /// </summary>
     public void onMovementComplete()
     {
+        moveToNewPosition();
     }
     void Update()
     {
@@ -180,7 +181,8 @@ public class PlayerScript : MonoBehaviour
 
     public void moveplayer(Transform moveTransForm, EnemySpawnManager spawn)
     {
-
+        transform.position = moveTransForm.position;
+        onMovementComplete();
     }
 
 
@@ -316,6 +318,8 @@ public class PlayerScript : MonoBehaviour
 
     public void setHealth(float pValue)
     {
+        HealthManager.HealthValue = pValue;
+        hudScript.updateHealthBar();
     }
 
     public float getHealth()

@@ -158,9 +158,7 @@ public class Zombie : MonoBehaviour
                 }
             }
 
-            // The integer overload of Random.Range excludes its upper bound, so this pause is
-            // always 2 seconds.
-            yield return new WaitForSeconds(UnityEngine.Random.Range(2, 3));
+            yield return new WaitForSeconds(UnityEngine.Random.Range(2f, 3f));
         }
         InDamageRoutine = false;
     }
@@ -197,6 +195,12 @@ public class Zombie : MonoBehaviour
 
     private void OnMove()
     {
+        if (Speed == 0)
+            animHandler.playAnimation(ZombieAnimationHandler.AnimState.Idle, WrapMode.Loop);
+        else if (Speed > WalkToRunTransitionOn)
+            animHandler.playAnimation(ZombieAnimationHandler.AnimState.Running, WrapMode.Loop);
+        else
+            animHandler.playAnimation(ZombieAnimationHandler.AnimState.Walk, WrapMode.Loop);
     }
 
     /// <summary>
