@@ -24,6 +24,32 @@ static class TestHost
         return output.ToString();
     }
 
+    /// <summary>Loads the gameplay scene, runs its Start and starts the player, as the example does.</summary>
+    public static HudScript StartLevel(bool begin = false)
+    {
+        EngineHost.Reset();
+        Constants.reset();
+        Constants.BeginPressed = begin;
+        Constants.CachedServerData_GangBO = new gangBO { gold = 5, CashInHand = 100 };
+        GameScenes.Register();
+        Application.LoadLevel(Constants.SceneName.Gameplay);
+        EngineHost.Step();
+        EngineHost.Step();
+        HudScript hud = UnityEngine.Object.FindObjectOfType<HudScript>();
+        hud.player.directStart(Vector3.zero);
+        return hud;
+    }
+
+    public static T Find<T>(string name) where T : Component
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+
+    public static float Power(HudScript hud)
+    {
+        return hud.PowerBar.transform.localScale.x * 100;
+    }
+
     public static T Add<T>(string name) where T : Component
     {
         return new GameObject(name).AddComponent<T>();
