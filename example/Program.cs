@@ -28,9 +28,8 @@ class Program
         player.directStart(Vector3.zero);
         Report("direct start");
 
-        // The Begin button.
-        Constants.BeginPressed = true;
-        Press("Begin", () => { });
+        // The Begin button sets the flag that the zombies wait for.
+        Press("Begin", () => Constants.BeginPressed = true);
         Wait(0.5f);
         Press("shield", hud.OnInvulPressed);
         Wait(0.5f);
