@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public static class GameScenes
 {
-    public const int TotalEnemies = 2;
+    private const int TotalEnemies = 2;
 
     public static void Register()
     {
