@@ -102,9 +102,9 @@ public class AdManager
         if (PreferenceManager.AdsRemoved) {
             return;
         }
-        // Levels that divide by 3 (3, 6, 9) show the video unit, all others the interstitial unit;
-        // either one plays only if the shared state reads LOADED.
-        if (Constants.Selected_Level % 3 == 0)
+        // The levels that load the video unit (4, 7, 10 ...) show it, all others the interstitial
+        // unit; either one plays only if the shared state reads LOADED.
+        if (Constants.Selected_Level >= 4 && (Constants.Selected_Level - 4) % 3 == 0)
             {
                AdManager.ShowMopubVideo();
             }else

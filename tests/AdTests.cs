@@ -29,8 +29,10 @@ public class AdTests
         Assert.DoesNotContain("[MoPub]", TestHost.Capture(AdManager.LoadMopub));
         Assert.DoesNotContain("[MoPub]", Load(1));
 
-        Assert.Contains("[MoPub] show " + AdManager.MP_VIDEO, Show(6));
-        Assert.Contains("[MoPub] show " + AdManager.MP_AllInterstitial, Show(4));
+        Load(3);
+        Assert.Contains("[MoPub] show " + AdManager.MP_AllInterstitial, TestHost.Capture(AdManager.ShowMopub));
+        Load(4);
+        Assert.Contains("[MoPub] show " + AdManager.MP_VIDEO, TestHost.Capture(AdManager.ShowMopub));
         Assert.Equal(MoPubManager.INTERSTITIAL_STATES.NONE, MoPubManager.INTERSTITIAL_AD_STATE);
         Assert.DoesNotContain("[MoPub]", TestHost.Capture(AdManager.ShowMopub));
 
