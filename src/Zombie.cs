@@ -57,7 +57,9 @@ public class Zombie : MonoBehaviour
 
     void OnEnable()
     {
-        // Runs on every enable, so a recycled zombie gets a new recycle check once it is reused.
+        // Runs on every enable, so a recycled zombie gets a new recycle check once it is reused,
+        // and a damage loop stopped by its deactivation no longer blocks a new one.
+        InDamageRoutine = false;
         StartCoroutine("StartMeasuring");      
     }
 
@@ -122,7 +124,8 @@ public class Zombie : MonoBehaviour
 
     private void OnDestinationReached()
     {
-        // Allows only one damage loop per zombie; the flag clears when the loop exits.
+        // Allows only one damage loop per zombie; the flag clears when the loop exits or the
+        // zombie is enabled again.
         if (!InDamageRoutine)
         {
             StartCoroutine("InflictDamage");

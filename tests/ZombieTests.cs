@@ -50,6 +50,24 @@ public class ZombieTests
     }
 
     [Fact]
+    public void AZombieRecycledDuringItsDamageLoopAttacksAgainWhenReused()
+    {
+        HudScript hud = TestHost.StartLevel(true);
+        TestHost.Find<Zombie>("DistantZombie").gameObject.SetActive(false);
+        Zombie melee = TestHost.Find<Zombie>("MeleeZombie");
+        EngineHost.Run(10f);
+        Assert.True(melee.isReached);
+
+        Object.FindObjectOfType<EnemySpawner>().RecycleGameObject(melee.gameObject);
+        melee.transform.position = new Vector3(0, 0, 20);
+        melee.gameObject.SetActive(true);
+        float health = hud.player.getHealth();
+        EngineHost.Run(15f);
+        Assert.True(melee.isReached);
+        Assert.True(hud.player.getHealth() < health);
+    }
+
+    [Fact]
     public void IsRecycledOnlyWhenFarAndUnseen()
     {
         HudScript hud = TestHost.StartLevel();
