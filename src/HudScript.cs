@@ -320,7 +320,8 @@ public class HudScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Example: a ratio of 0.5 turns the bar yellow, and 0.2 turns it red.
+    /// Example: a ratio of 0.5 turns the bar yellow, 0.2 turns it red, and 0.6 or more gives it
+    /// its own colour back.
     /// </summary>
     public void updateHealthBar()
     {
@@ -328,13 +329,17 @@ public class HudScript : MonoBehaviour
 
         HealthBar.transform.localScale = new Vector3(ratio, 1, 1);
 
-        if (ratio < 0.6f && ratio > 0.3f)
+        if (ratio < 0.6f && ratio > 0.25f)
         {
             hBarSprite.color = Color.yellow;
         }
         else if (ratio <= 0.25)
         {
             hBarSprite.color = Color.red;
+        }
+        else
+        {
+            hBarSprite.color = Color.white;
         }
 
     }

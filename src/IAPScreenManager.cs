@@ -172,7 +172,7 @@ public class IAPScreenManager : MonoBehaviour {
         else if (Scene == 2)
         {
             Scene = 0;
-            MenuScript.isIAPView = true;
+            MenuScript.isIAPView = false;
             CoinsPanel.MoveToPostion(1, false, 0f);
             CashPanel.MoveToPostion(1, false, 0f);
             IAPScreen.MoveToPostion(1, false, 0f);

@@ -90,6 +90,8 @@ public class ZombieAnimationHandler : MonoBehaviour {
     }
 
     public void setMotion(float movement){
+        if (_Animator == null)
+            return;
         // Scales the per-frame distance by 30, so a step of 0.05 units sets Translate to 1.5.
         _Animator.SetFloat("Translate", movement*30);
     }
