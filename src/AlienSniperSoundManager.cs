@@ -17,7 +17,7 @@ public class AlienSniperSoundManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-		DontDestroyOnLoad((Object)this);
+		DontDestroyOnLoad(this);
 
 	}
 	

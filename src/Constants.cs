@@ -171,12 +171,11 @@ public class Constants
 	public static void reset()
 	{
 		isGameOver = false;
-		int zero = 0;
-		kill_count_copCar = zero;
-		kill_count_copter = zero;
-		kill_count_rocket = zero;
-		kill_count_soldier = zero;
-		kill_count_tank = zero;
+		kill_count_copCar = 0;
+		kill_count_copter = 0;
+		kill_count_rocket = 0;
+		kill_count_soldier = 0;
+		kill_count_tank = 0;
 		LMC.g_enemiesEscaped = 0;
 		LMC.totalEnemyUnitsInScene = 0;
 		LMC.gameplayOver = false;

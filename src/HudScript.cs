@@ -559,8 +559,8 @@ public class HudScript : MonoBehaviour
         hudCamera.enabled = false;
         hudCamera.enabled = true;
 
-        // NameToLayer returns -1 for an unknown name, and the & 31 keeps the shift inside 0..31,
-        // so -1 becomes bit 31. The |= adds the HUD layer and keeps every bit already set.
-        hudCamera.camera.cullingMask |= 1 << (LayerMask.NameToLayer("HUDLayer") & 31);
+        // NameToLayer returns -1 for an unknown name, and a shift by -1 moves by 31, so -1 becomes
+        // bit 31. The |= adds the HUD layer and keeps every bit already set.
+        hudCamera.camera.cullingMask |= 1 << LayerMask.NameToLayer("HUDLayer");
     }
 }

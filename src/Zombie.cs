@@ -135,7 +135,6 @@ public class Zombie : MonoBehaviour
     IEnumerator InflictDamage()
     {
         InDamageRoutine = true;
-        bool breakRoutine = false;
         while(isReached&&(!Constants.OnComplete))
         {
             animHandler.playAnimation(ZombieAnimationHandler.AnimState.Attack, WrapMode.Once);
