@@ -14,7 +14,7 @@ public class Zombie : MonoBehaviour
     public float Damage;
     public float Speed;
     public float WalkToRunTransitionOn;
-    private int Temp;
+    private int frameCount;
 
     public enum AttackType { Melee , Distant};
 
@@ -113,13 +113,13 @@ public class Zombie : MonoBehaviour
 
         // Every tenth frame sends the distance covered since the previous frame. lastPos is
         // updated every frame, so this is a single-frame step.
-        if (Temp % 10 == 0)
+        if (frameCount % 10 == 0)
         {
             frameDist = Vector3.Distance(transform.position, lastPos);
             animHandler.setMotion(frameDist);
         }
         lastPos = transform.position;
-        Temp++;
+        frameCount++;
     }
 
     private void OnDestinationReached()
