@@ -74,7 +74,7 @@ public class IAPScreenManager : MonoBehaviour {
         // each time.
         Constants.EventFlowString += ":AddGold";
         Constants.ReportEventFlowString();
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Coins);
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Coins);
     }
 
     /// <summary>
@@ -97,7 +97,7 @@ public class IAPScreenManager : MonoBehaviour {
         CashButton.MoveToPostion(1, false, 0f);
         Constants.EventFlowString += ":AddCash";
         Constants.ReportEventFlowString();
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash);
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash);
     }
 
     public void onDirectCoins()
@@ -163,11 +163,11 @@ public class IAPScreenManager : MonoBehaviour {
             CashButton.MoveToPostion(0, false, 0.2f);
 
             if (MenuScript.currentView == MainMenu.View.START) //main menu
-                SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.MainMenu);
+                GAManager.Instance.LogDesignEvent(GAManager.MainMenu);
             else if (MenuScript.currentView == MainMenu.View.LEVELSMAIN) //Mission select
-                SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Menu_MissionScreen);
+                GAManager.Instance.LogDesignEvent(GAManager.Menu_MissionScreen);
             else if (MenuScript.currentView == MainMenu.View.StoreCategory) //gunshop
-                SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Menu_Gunshop);
+                GAManager.Instance.LogDesignEvent(GAManager.Menu_Gunshop);
         }
         else if (Scene == 2)
         {
@@ -178,7 +178,7 @@ public class IAPScreenManager : MonoBehaviour {
             IAPScreen.MoveToPostion(1, false, 0f);
             CoinsButton.MoveToPostion(0, false, 0.2f);
             CashButton.MoveToPostion(0, false, 0.2f);
-            SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.MainMenu_Store);
+            GAManager.Instance.LogDesignEvent(GAManager.MainMenu_Store);
         }
         else
         {
@@ -188,7 +188,7 @@ public class IAPScreenManager : MonoBehaviour {
             CashButton.MoveToPostion(0, false, 0.2f);
             CoinsPanel.MoveToPostion(1, false, 0f);
             CashPanel.MoveToPostion(1, false, 0f);
-            SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.MainMenu_Store);
+            GAManager.Instance.LogDesignEvent(GAManager.MainMenu_Store);
         }
     }
 
@@ -202,42 +202,42 @@ public class IAPScreenManager : MonoBehaviour {
         // Coin packs also use the Store_Cash prefix. The same tag is stored on InAppHandler and
         // logged at once, for example Store_Cash + ":cg.gold1".
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold1";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold1");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold1");
     }
     void Offer2Selected() {
         InAppHandler.Purchase_Coins2();
         Constants.EventFlowString += ":Gold40";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold2";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold2");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold2");
     }
     void Offer3Selected() {
         InAppHandler.Purchase_Coins3();
         Constants.EventFlowString += ":Gold80";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold3";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold3");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold3");
     }
     void Offer4Selected() {
         InAppHandler.Purchase_Coins4();
         Constants.EventFlowString += ":Gold160";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold4";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold4");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold4");
     }
     void Offer5Selected() {
         InAppHandler.Purchase_Coins5();
         Constants.EventFlowString += ":Gold250";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold5";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold5");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold5");
     }
     void Offer6Selected() {
         InAppHandler.Purchase_Coins6();
         Constants.EventFlowString += ":Gold450";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold6";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold6");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold6");
     }
     /// <summary>
     /// 6a and 6b start Purchase_Coins7 and Purchase_Coins8 and log gold7 and gold8, so the method
@@ -248,14 +248,14 @@ public class IAPScreenManager : MonoBehaviour {
         Constants.EventFlowString += ":Gold700";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold7";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold7");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold7");
     }
     void Offer6bSelected() {
         InAppHandler.Purchase_Coins8();    
         Constants.EventFlowString += ":Gold1000";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.gold8";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold8");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.gold8");
     }
     /// <summary>
     /// Cash packs 1 to 3 add nothing to EventFlowString. Only packs 4 to 8 append a ":Cash" step
@@ -264,19 +264,19 @@ public class IAPScreenManager : MonoBehaviour {
     void Offer7Selected() {
         InAppHandler.Purchase_Cash1();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash1";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash1");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash1");
     }
     void Offer8Selected() {
         InAppHandler.Purchase_Cash2();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash2";
 
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash2");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash2");
     }
     void Offer9Selected() {
         InAppHandler.Purchase_Cash3();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash3";
 
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash3");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash3");
     }
     void Offer10Selected() {
         InAppHandler.Purchase_Cash4();
@@ -284,35 +284,35 @@ public class IAPScreenManager : MonoBehaviour {
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash4";
 
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash4");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash4");
     }
     void Offer11Selected() {
         InAppHandler.Purchase_Cash5();
         Constants.EventFlowString += ":Cash34500";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash5";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash5");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash5");
     }
     void Offer12Selected() {
         InAppHandler.Purchase_Cash6();
         Constants.EventFlowString += ":Cash62100";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash6";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash6");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash6");
     }
     void Offer12aSelected() {
         InAppHandler.Purchase_Cash7();
         Constants.EventFlowString += ":Cash96600";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash7";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash7");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash7");
     }
     void Offer12bSelected() {
         InAppHandler.Purchase_Cash8();
         Constants.EventFlowString += ":Cash138000";
         Constants.ReportEventFlowString();
         InAppHandler.GA_EventFlowString = GAManager.Store_Cash + ":cg.cash8";
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash8");
+        GAManager.Instance.LogDesignEvent(GAManager.Store_Cash + ":cg.cash8");
     }
 
     void removeAdsSelected() {

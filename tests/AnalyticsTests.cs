@@ -9,13 +9,13 @@ public class AnalyticsTests
         EngineHost.Reset();
         string sent = TestHost.Capture(() =>
         {
-            SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.MainMenu_Store);
-            SingeltonBase<GAManager>.Instance.LogBusinessEvent(99, "Coins", "cg.gold1", "receipt", "signature");
-            SingeltonBase<GAManager>.Instance.LogErrorEvent("warning");
-            SingeltonBase<GAManager>.Instance.LogErrorEvent("Warning");
+            GAManager.Instance.LogDesignEvent(GAManager.MainMenu_Store);
+            GAManager.Instance.LogBusinessEvent(99, "Coins", "cg.gold1", "receipt", "signature");
+            GAManager.Instance.LogErrorEvent("warning");
+            GAManager.Instance.LogErrorEvent("Warning");
         });
 
-        Assert.Same(SingeltonBase<GAManager>.Instance, Object.FindObjectOfType<GAManager>());
+        Assert.Same(GAManager.Instance, Object.FindObjectOfType<GAManager>());
         Assert.Contains("design Splash:MainMenu:Store", sent);
         Assert.Contains("business USD 99 Coins cg.gold1 Shop", sent);
         Assert.Contains("error Warning warning", sent);
