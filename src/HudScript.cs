@@ -226,10 +226,10 @@ public class HudScript : MonoBehaviour
     {
         // Costs one coin and is allowed only below 100 health. Health is always set straight to
         // 100, so at 40 or at 99 the cost is the same.
-        if (Constants.getPlayerCoins() >= 1 && player.getHealth() < 100)
+        if (Constants.getPlayerCoins() >= 1 && player.getHealth() < HealthManager.MAX_HEALTH)
         {
             Constants.decrementPlayerCoins(1);
-            player.setHealth(100);
+            player.setHealth(HealthManager.MAX_HEALTH);
             UpdateCoin();
 
             Methods.playSound(plusBtnSound);
