@@ -12,7 +12,7 @@ public class EnvironmentManager : MonoBehaviour {
     /// </summary>
     void OnLevelWasLoaded(int level)
     {
-        GameObject locator = GameObject.FindGameObjectWithTag("EnvironmentPositionLocator");
+        GameObject locator = GameObject.FindGameObjectWithTag(Constants.T_ENV_LOCATOR);
         if (locator == null)
         {
             transform.position = new Vector3(0f, -1000f, 0f);

@@ -535,8 +535,8 @@ public class HudScript : MonoBehaviour
         }
         Methods.resumeGame();
         AdManager.ShowMopub();
-        SwitchScreenScript.Target = "Menu";
-        Application.LoadLevel("LoadingScene");
+        SwitchScreenScript.Target = Constants.SceneName.Menu;
+        Application.LoadLevel(Constants.SceneName.Loading);
         GameObject.Find("GameState").GetComponent<Sniper3DGameplayMusic>().PlayMusic();
     }
 

@@ -43,7 +43,7 @@ public class PlayerScript : MonoBehaviour
     AlienSniperSoundManager _SoundManager;
     IEnumerator Start()
     {
-        _SoundManager = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<AlienSniperSoundManager>();
+        _SoundManager = GameObject.FindGameObjectWithTag(AlienSniperSoundManager.TAG).GetComponent<AlienSniperSoundManager>();
         // Waiting until the end of the first frame lets other objects' Start methods run before
         // the health bar reads the current health.
         yield return new WaitForEndOfFrame();
@@ -116,7 +116,7 @@ public class PlayerScript : MonoBehaviour
 
     void loadLoadingScene()
     {
-        Application.LoadLevel("LoadingScene");
+        Application.LoadLevel(Constants.SceneName.Loading);
     }
 
     void OnTriggerEnter(Collider collider)

@@ -41,7 +41,7 @@ public class Zombie : MonoBehaviour
         playerScript = FindObjectOfType<PlayerScript>();
         navAgent.speed = 0;//before game begin, dont allow zombies to move.
         _SoundManager = FindObjectOfType<AlienSniperSoundManager>();
-        _Player = GameObject.FindGameObjectWithTag("Player").transform;
+        _Player = GameObject.FindGameObjectWithTag(Constants.T_PLAYER).transform;
         _Spawner = FindObjectOfType<EnemySpawner>();
         while (!Constants.BeginPressed)
         {
@@ -49,7 +49,7 @@ public class Zombie : MonoBehaviour
         }
         navAgent.speed = Speed;//now allow movement of zombie.
         if(!Constants.IsTutorial)
-            navAgent.destination = GameObject.FindGameObjectWithTag("Player").transform.position;
+            navAgent.destination = GameObject.FindGameObjectWithTag(Constants.T_PLAYER).transform.position;
         OnMove();
         
         lastPos = transform.position;
